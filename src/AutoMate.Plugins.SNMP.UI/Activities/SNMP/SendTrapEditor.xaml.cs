@@ -4,12 +4,13 @@ using System.Windows.Controls;
 using AutoMate.Plugins.SNMP.Activities.SNMP;
 using AutoMate.Plugins.SNMP.Binders.SNMP;
 using AutoMate.Plugins.UI;
+using AutoMate.Plugins.UI.WPF;
 using AutoMate.Plugins.SNMP.Actions;
 using AutoMate.Resources.Plugins.SNMP;
 namespace AutoMate.Plugins.SNMP.UI.Activities.SNMP
 {
     [ActivityPresentationAttribute(Presents = typeof(SendTrapActivity), AutowireBinder = true)]
-    public partial class SendTrapEditor : WPF.ActivityPropertyPane
+    public partial class SendTrapEditor : ActivityPropertyPane
     {
         SNMPAgent tempAgent = new SNMPAgent();
         public SendTrapEditor()
@@ -64,7 +65,7 @@ namespace AutoMate.Plugins.SNMP.UI.Activities.SNMP
                     R.ErrorRemortPortEmpty))
                 return;
 
-            if (Binder.VersionType == VersionType.V3)
+            if (Binder.VersionType == VersionType.Version3)
             {
                 if (!Validate(txtEngineID, !string.IsNullOrEmpty(txtEngineID.Text),
                     R.ErrorEngineIDEmpty))
@@ -96,7 +97,7 @@ namespace AutoMate.Plugins.SNMP.UI.Activities.SNMP
 
         private void Editor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
-            if (Binder.VersionType == VersionType.V3)
+            if (Binder.VersionType == VersionType.Version3)
             {
                 if (Binder.AuthenticationProtocol != AuthenticationProtocol.None)
                 {

@@ -1,10 +1,8 @@
 using System;
 using System.Windows;
-using AutoMate.Plugins.Common.Runtime;
 using AutoMate.Plugins.SNMP.Actions;
 using AutoMate.Plugins.SNMP.Binders.SNMP;
 using AutoMate.Plugins.UI;
-using AutoMate.Plugins.UI.Utility;
 using AutoMate.Plugins.UI.WPF;
 using AutoMate.Resources.Plugins.SNMP;
 using Label = System.Windows.Controls.Label;
@@ -86,9 +84,9 @@ namespace AutoMate.Plugins.SNMP.UI.Activities.SNMP
 
             if (!validationPassed) return;
 
-            if (Binder.VersionType == VersionType.SiV3)
+            if (Binder.VersionType == VersionType.Version3)
             {
-                if (Binder.AuthenticationProtocol != AuthenticationProtocol.Nothing)
+                if (Binder.AuthenticationProtocol != AuthenticationProtocol.None)
                 {
                     validationPassed = Validate(txtAuthUser,
                         !string.IsNullOrEmpty(txtAuthUser.Text), 
@@ -108,7 +106,7 @@ namespace AutoMate.Plugins.SNMP.UI.Activities.SNMP
 
                     if (!validationPassed) return;
                     
-                    if (Binder.PrivacyAlgorithmType != PrivacyAlgorithm.Nothing)
+                    if (Binder.PrivacyAlgorithmType != PrivacyAlgorithm.None)
                     {
 
 
@@ -128,13 +126,13 @@ namespace AutoMate.Plugins.SNMP.UI.Activities.SNMP
         private void Editor_ActivityChanging(object sender, ActivityChangingEventArgs args)
         {
 
-            if (Binder.VersionType == VersionType.SiV3)
+            if (Binder.VersionType == VersionType.Version3)
             {
-                if (Binder.AuthenticationProtocol != AuthenticationProtocol.Nothing)
+                if (Binder.AuthenticationProtocol != AuthenticationProtocol.None)
                 {
                     Binder.AuthPassword = txtPassword.Password;
                 }
-                if (Binder.PrivacyAlgorithmType != PrivacyAlgorithm.Nothing)
+                if (Binder.PrivacyAlgorithmType != PrivacyAlgorithm.None)
                 {
                     Binder.PrivacyPassword = txtPrivacyPass.Password;
                 }

@@ -12,7 +12,6 @@ using AutoMate.Plugins.UI.WPF;
 using AutoMate.Plugins.UI.WPF.Controls;
 using AutoMate.Resources.Plugins.SNMP;
 using ListView = System.Windows.Controls.ListView;
-using AutoMate.Plugins.Common.Runtime;
 
 
 namespace AutoMate.Plugins.SNMP.UI.Controls

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using AutoMate.Plugins.Common.Runtime;
 using AutoMate.Plugins.SNMP.Activities.SNMP;
 using AutoMate.Plugins.SNMP.Binders;
 using AutoMate.Plugins.SNMP.Binders.SNMP;

@@ -1,0 +1,9 @@
+namespace AutoMate.Plugins.SNMP
+{
+    /// <summary>
+    /// The SNMP plug-in.
+    /// </summary>
+    public class SNMPPlugin
+    {
+    }
+}
