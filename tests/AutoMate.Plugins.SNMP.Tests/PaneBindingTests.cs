@@ -15,9 +15,9 @@ namespace AutoMate.Plugins.SNMP.Tests
     public class PaneBindingTests
     {
         [Theory]
-        [InlineData("Activities/SNMP/geteditor.xaml", typeof(GetBinder))]
-        [InlineData("Activities/SNMP/getnexteditor.xaml", typeof(GetNextBinder))]
-        [InlineData("Activities/SNMP/seteditor.xaml", typeof(SetBinder))]
+        [InlineData("Activities/SNMP/GetEditor.xaml", typeof(GetBinder))]
+        [InlineData("Activities/SNMP/GetNextEditor.xaml", typeof(GetNextBinder))]
+        [InlineData("Activities/SNMP/SetEditor.xaml", typeof(SetBinder))]
         [InlineData("Activities/SNMP/WalkEditor.xaml", typeof(WalkBinder))]
         [InlineData("Activities/SNMP/GetBulkEditor.xaml", typeof(GetBulkBinder), typeof(VariableListItem))]
         [InlineData("Activities/SNMP/SendTrapEditor.xaml", typeof(SendTrapBinder))]
