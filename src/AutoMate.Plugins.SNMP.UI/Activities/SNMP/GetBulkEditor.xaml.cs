@@ -98,7 +98,7 @@ namespace AutoMate.Plugins.SNMP.UI.Activities.SNMP
                     Binder.PrivacyPassword = txtPrivacyPass.Password;
                 }
             }
-            ((GenericBinder)Binder).Save(args.Parameters, this);
+            Binder.Save(args.Parameters, this);
         }
 
         void Editor_ActivityChanged(object sender, ActivityChangedEventArgs args)

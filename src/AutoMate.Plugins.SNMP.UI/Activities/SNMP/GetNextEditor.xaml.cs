@@ -8,7 +8,7 @@ using AutoMate.Resources.Plugins.SNMP;
 
 namespace AutoMate.Plugins.SNMP.UI.Activities.SNMP
 {
-    [ActivityPresentation(Presents = typeof(global::AutoMate.Plugins.SNMP.Activities.SNMP.GetNextActivity),
+    [ActivityPresentation(Presents = typeof(AutoMate.Plugins.SNMP.Activities.SNMP.GetNextActivity),
         AutowireBinder = true)]
     public partial class GetNextEditor : ActivityPropertyPane
     {
