@@ -46,7 +46,7 @@ namespace AutoMate.Plugins.SNMP.UI.Activities.SNMP
             args.IsValid = false;
 
             if (!Validate(txtIP, !string.IsNullOrEmpty(txtIP.Text), R.ErrorIPEmpty)) return;
-            if (!Validate(txtFristVarName, !string.IsNullOrEmpty(txtFristVarName.Text), R.ErrorFirstVarNameEmpty)) return;
+            if (!Validate(txtFirstVarName, !string.IsNullOrEmpty(txtFirstVarName.Text), R.ErrorFirstVarNameEmpty)) return;
             if (!Validate(txtMaxVarName, !string.IsNullOrEmpty(txtMaxVarName.Text), R.ErrorMaxVarNameEmpty)) return;
             if (!Validate(txtCommunity, !string.IsNullOrEmpty(txtCommunity.Text), R.ErrorCommunityEmpty)) return;
             if (!Validate(txtDataset, !string.IsNullOrEmpty(txtDataset.Text), R.ErrorDatasetEmpty)) return;
